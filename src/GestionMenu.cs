@@ -129,7 +129,7 @@ public class GestionMenu : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(xboutonlarge, barrestatut + intervalle1, coef * largeurbouton, hauteurbouton), "reprendre la lecture"))
 				{
-					Application.LoadLevel(1);
+					Application.LoadLevel(2);
 					// Hides the buttons until the scene change takes effect.
 					clique = 1;
 				}
@@ -138,7 +138,7 @@ public class GestionMenu : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("nochapitre", 1);
 				PlayerPrefs.SetFloat("tempsprecis", 0);
-				Application.LoadLevel(1);
+				Application.LoadLevel(2);
 				clique = 1;
 			}
 			// Slot three of five stays empty, leaving a gap before this button.
