@@ -994,13 +994,13 @@ public class GestionLivre : MonoBehaviour
 
 			GUI.skin = null;
 				
-			// Stop saves the current chapter as "provenance" and loads scene 0. cestfini = 3 keeps
-			// any further passes of this object from drawing text.
+			// Stop saves the current chapter as "provenance" and loads the chapter screen, scene 3.
+			// cestfini = 3 keeps any further passes of this object from drawing text.
 			if (GUI.Button(new Rect(xboutonbas2,yboutonbas,taillebouton,taillebouton),boutonstop))
 
 			{
 				PlayerPrefs.SetInt("provenance",nochapitre);
-				Application.LoadLevel(0);
+				Application.LoadLevel(3);
 				cestfini = 3;
 			}
 			else
