@@ -80,7 +80,7 @@ public class GestionLivre : MonoBehaviour
 	public	float coefimage;
 	public	float coef;
 	public	float tempsprecis;
-	public  int	  tempsdemarrage;
+	public  float	  tempsdemarrage;
 	
 	public	bool testsurordi;
 	public	string texteaffiche;
@@ -677,9 +677,8 @@ public class GestionLivre : MonoBehaviour
 		
 		enpause = 0;
 
-	    // The saved value is a page start marker in seconds, cast to int here, so 24.4 resumes at
-	    // 24.
-	    tempsdemarrage = (int) PlayerPrefs.GetFloat("tempsprecis",0);
+	    // The saved value is a page start marker in seconds, so 24.4 resumes at 24.4.
+	    tempsdemarrage = PlayerPrefs.GetFloat("tempsprecis",0);
 
 
 		// The global text must exist before etablirreperes copies slices from it for the saved
@@ -823,6 +822,8 @@ public class GestionLivre : MonoBehaviour
 		}
 		else if (tempsprecis >= lesreperes[nbpages]- balise)
 				cestfini =1;
+		else if (cestfini ==1)
+				cestfini =0;
 		else if (actuel - tempsprecedent > intervalleplayerprefs)
 	    {	tempsprecedent= actuel;
 			// Saves the start marker of the current page, not the exact time, so resuming repeats
@@ -985,6 +986,7 @@ public class GestionLivre : MonoBehaviour
 	    						StartCoroutine(dechargement());
 							}
 							nopage = pageprovisoire - pagedebut[nochapitre];
+							cestfini = 0; // a jump back from the chapter's end cancels its pending end
 							audio.time = lesreperes[nopage]; // on positionne le temps avant de remettre le livre en route
 						}	
 						indice ++;

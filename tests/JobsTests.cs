@@ -18,8 +18,9 @@ public class JobsTests : Essai
 	public void Resume_reading_opens_the_reader_at_the_saved_page()
 	{
 		PlayerPrefs.SetFloat("tempsprecis", 51.5f);
-		Faire("wait 7", "click reprendre la lecture");
+		string ecran = Faire("wait 7", "click reprendre la lecture");
 		Assert.Equal(2, programme.scene);
+		Assert.Contains("0 lestyle font32 \"" + Livre.lespagestotal[2], ecran);
 		Assert.Contains(Livre.lespagestotal[2], Faire("wait 1"));
 	}
 
@@ -172,6 +173,14 @@ public class JobsTests : Essai
 		Faire("wait 17");
 		Assert.Equal(1, Livre.cestfini);
 		Assert.Equal(2335.7f, PlayerPrefs.GetFloat("tempsprecis", 0));
+		// Going back from the last seconds, at once or page by page, leaves the chapter unfinished.
+		Faire(tape, "click 48 90");
+		Assert.StartsWith("scène 2", Faire("wait 1"));
+		Faire(tape, "click 430 90", "wait 18", tape);
+		for (int page = 88; page > 0; page--)
+			Faire("click boutonarriere");
+		Assert.Contains(Livre.lespagestotal[0], Faire("wait 1"));
+		Faire(tape, "click 430 90", "wait 18");
 		Assert.StartsWith("scène 0", Faire("wait 5"));
 		Assert.Equal(0, PlayerPrefs.GetFloat("tempsprecis", -1));
 		Assert.Equal(1, PlayerPrefs.GetInt("nochapitre", 0));
