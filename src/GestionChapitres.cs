@@ -1,12 +1,13 @@
 using System;
+using UnityEngine;
 
-[System.Serializable]
-public class GestionChapitres : UnityEngine.MonoBehaviour
+[Serializable]
+public class GestionChapitres : MonoBehaviour
 {
-	public UnityEngine.GUISkin leskin;
-	public UnityEngine.GUISkin leskin2;
-	public UnityEngine.GUIStyle lestyle;
-	public UnityEngine.GUIStyle lestyle2;
+	public GUISkin leskin;
+	public GUISkin leskin2;
+	public GUIStyle lestyle;
+	public GUIStyle lestyle2;
 	
 	public int clique;
 	public int credit;
@@ -16,9 +17,9 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 	public float nbchapitres;
 	
 	public float tempsprecis;
-	public UnityEngine.Texture2D boutonplay;
-	public UnityEngine.Texture2D imagecredit;
-	public UnityEngine.Texture2D fond;
+	public Texture2D boutonplay;
+	public Texture2D imagecredit;
+	public Texture2D fond;
 	public int largeur;
 	public int hauteur;
 	
@@ -72,8 +73,8 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 		// Slider maximum. Six chapters map to slider bands [0,1) through [5,6); 5.9 keeps the
 		// handle inside the last band, and the ">" button stops at 6 because 6 >= 5.9.
 		nbchapitres = 5.9f;
-		largeur = UnityEngine.Screen.width;
-		hauteur = UnityEngine.Screen.height;
+		largeur = Screen.width;
+		hauteur = Screen.height;
 		xslider = largeur/6;
 		yslider = (2*hauteur)/5;
 		largeurslider = (2*largeur)/3;
@@ -86,7 +87,7 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 		barrestatut = 20;
 		// Whole seconds since startup; the fade compares Time.time against this truncated value,
 		// so the fade can start up to a second early.
-		departdelai = (int) ((float) UnityEngine.Time.time);
+		departdelai = (int) Time.time;
 		dureedelai = 2;
 		fadin = 2;
 		taillebouton = hauteur/12;
@@ -105,20 +106,20 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 		// Stored value is a section number from 1 to 15, not a chapter. Sections 1-4 are chapter
 		// 1, 5-7 are 2, 8-10 are 3, 11-13 are 4, 14 is 5 and 15 is 6. Any other value leaves
 		// chapitreactuel at its inspector value.
-		nochapitre = UnityEngine.PlayerPrefs.GetInt("nochapitre", 1);
-		if (((nochapitre == 1 || nochapitre == 2) || nochapitre == 3) || nochapitre == 4)
+		nochapitre = PlayerPrefs.GetInt("nochapitre", 1);
+		if (nochapitre == 1 || nochapitre == 2 || nochapitre == 3 || nochapitre == 4)
 		{
 			chapitreactuel = 1;
 		}
-		if ((nochapitre == 5 || nochapitre == 6) || nochapitre == 7)
+		if (nochapitre == 5 || nochapitre == 6 || nochapitre == 7)
 		{
 			chapitreactuel = 2;
 		}
-		if ((nochapitre == 8 || nochapitre == 9) || nochapitre == 10)
+		if (nochapitre == 8 || nochapitre == 9 || nochapitre == 10)
 		{
 			chapitreactuel = 3;
 		}
-		if ((nochapitre == 11 || nochapitre == 12) || nochapitre == 13)
+		if (nochapitre == 11 || nochapitre == 12 || nochapitre == 13)
 		{
 			chapitreactuel = 4;
 		}
@@ -130,10 +131,10 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 		{
 			chapitreactuel = 6;
 		}
-		tempsprecis = UnityEngine.PlayerPrefs.GetFloat("tempsprecis", (float) (0));
+		tempsprecis = PlayerPrefs.GetFloat("tempsprecis", 0);
 		chapitrededepart = chapitreactuel;
-		provenance = UnityEngine.PlayerPrefs.GetInt("provenance", 0);
-		UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.Portrait;
+		provenance = PlayerPrefs.GetInt("provenance", 0);
+		Screen.orientation = ScreenOrientation.Portrait;
 	}
 	
 	
@@ -144,35 +145,35 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) (0), (float) (0), (float) (largeur), (float) (hauteur)), this.fond, UnityEngine.ScaleMode.StretchToFill);
-		UnityEngine.GUI.Box(new UnityEngine.Rect((float) (0), (float) (0), (float) (largeur), (float) (hauteur)), string.Empty);
+		GUI.DrawTexture(new Rect(0, 0, largeur, hauteur), fond, ScaleMode.StretchToFill);
+		GUI.Box(new Rect(0, 0, largeur, hauteur), string.Empty);
 		// Screens taller than 500 px use the second skin and label style.
 		if (hauteur > 500)
 		{
-			UnityEngine.GUI.skin = this.leskin2;
+			GUI.skin = leskin2;
 		}
 		else
 		{
-			UnityEngine.GUI.skin = this.leskin;
+			GUI.skin = leskin;
 		}
-		UnityEngine.GUI.backgroundColor = UnityEngine.Color.green;
-		UnityEngine.GUI.contentColor = UnityEngine.Color.white;
-		coef = ((float) (1));
+		GUI.backgroundColor = Color.green;
+		GUI.contentColor = Color.white;
+		coef = 1;
 		// coef grows from 0 to 1 over fadin seconds after departdelai. It scales the width of the
 		// two wide buttons, so they appear to grow in.
-		if (!(UnityEngine.Time.time < departdelai) && !(UnityEngine.Time.time > (((float) (departdelai)) + fadin)))
+		if (!(Time.time < departdelai) && !(Time.time > departdelai + fadin))
 		{
-			coef = (UnityEngine.Time.time - departdelai)/fadin;
+			coef = (Time.time - departdelai)/fadin;
 		}
 		if (clique == 0)
 		{
 			// The handle is reset to the middle of the current band every frame, for example 2.5
 			// for chapter 3. A drag therefore shows up as a difference from this value.
 			hSliderValue = (chapitreactuel - 0.5f);
-			hSliderValuebis = UnityEngine.GUI.HorizontalSlider(new UnityEngine.Rect((float) (xslider), (float) ((barrestatut + yslider) + (hauteur/30)), (float) (largeurslider), (float) (hauteurslider)), hSliderValue, (float) (0), nbchapitres);
+			hSliderValuebis = GUI.HorizontalSlider(new Rect(xslider, barrestatut + yslider + hauteur/30, largeurslider, hauteurslider), hSliderValue, 0, nbchapitres);
 			// Exact float compare. Only a frame where the user moved the slider changes the
 			// chapter.
-			if (((float) (hSliderValuebis)) != ((float) (hSliderValue)))
+			if (hSliderValuebis != hSliderValue)
 			{
 				i = 0;
 				// Finds the band i <= v < i+1 and selects chapter i+1. For example v = 3.2 gives
@@ -210,24 +211,24 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 			{
 				libellechapitre = "EPILOGUE";
 			}
-			UnityEngine.GUI.contentColor = UnityEngine.Color.white;
+			GUI.contentColor = Color.white;
 			if (hauteur > 500)
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float) (xtexte), (float) ((barrestatut + 0)), (float) (largeurtexte), (float) (hauteurtexte)), libellechapitre, this.lestyle2);
+				GUI.Label(new Rect(xtexte, barrestatut + 0, largeurtexte, hauteurtexte), libellechapitre, lestyle2);
 			}
 			else
 			{
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float) (xtexte), (float) ((barrestatut + 0)), (float) (largeurtexte), (float) (hauteurtexte)), libellechapitre, this.lestyle);
+				GUI.Label(new Rect(xtexte, barrestatut + 0, largeurtexte, hauteurtexte), libellechapitre, lestyle);
 			}
-			UnityEngine.GUI.contentColor = UnityEngine.Color.white;
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) (0), (float) ((barrestatut + yslider) - (hauteur/12)), (float) ((2*taillebouton)), (float) (taillebouton)), "<"))
+			GUI.contentColor = Color.white;
+			if (GUI.Button(new Rect(0, barrestatut + yslider - hauteur/12, 2*taillebouton, taillebouton), "<"))
 			{
 				if (chapitreactuel > 1)
 				{
 					chapitreactuel--;
 				}
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) ((largeur - (2*taillebouton))), (float) ((barrestatut + yslider) - (hauteur/12)), (float) ((2*taillebouton)), (float) (taillebouton)), ">"))
+			if (GUI.Button(new Rect(largeur - 2*taillebouton, barrestatut + yslider - hauteur/12, 2*taillebouton, taillebouton), ">"))
 			{
 				// Compares an int with the float slider maximum. With 5.9, the chapter cannot go
 				// past 6.
@@ -236,8 +237,7 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 					chapitreactuel++;
 				}
 			}
-			// The + is the Boo runtime operator, which joins the text and the number.
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) (xboutonlarge), (float) ((barrestatut + yboutonlarge) + (hauteur/20)), (float) ((coef*largeurbouton)), (float) (hauteurbouton)), (string) (Boo.Lang.Runtime.RuntimeServices.op_Addition("lire le chapitre ", chapitreactuel))))
+			if (GUI.Button(new Rect(xboutonlarge, barrestatut + yboutonlarge + hauteur/20, coef*largeurbouton, hauteurbouton), "lire le chapitre " + chapitreactuel))
 			{
 				// This is the reverse of the mapping in Start: each chapter opens at its first
 				// section (1, 5, 8, 11, 14, 15).
@@ -265,10 +265,10 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 				{
 					nochapitre = 15;
 				}
-				UnityEngine.PlayerPrefs.SetInt("nochapitre", nochapitre);
+				PlayerPrefs.SetInt("nochapitre", nochapitre);
 				// Resets the saved position so the chapter starts from the beginning.
-				UnityEngine.PlayerPrefs.SetFloat("tempsprecis", (float) (0));
-				UnityEngine.Application.LoadLevel(2);
+				PlayerPrefs.SetFloat("tempsprecis", 0);
+				Application.LoadLevel(2);
 				// Set after LoadLevel so the GUI stops drawing and no second click is handled
 				// while the scene changes.
 				clique = 1;
@@ -303,17 +303,17 @@ public class GestionChapitres : UnityEngine.MonoBehaviour
 			{
 				libelleprovenance = "au chapitre 6";
 			}
-			if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) (xboutonlarge), (float) ((((barrestatut + yboutonlarge) + (hauteur/20)) + (2*hauteurbouton)) + ((2*hauteur)/20)), (float) ((coef*largeurbouton)), (float) (hauteurbouton)), (string) (Boo.Lang.Runtime.RuntimeServices.op_Addition("retour ", libelleprovenance))))
+			if (GUI.Button(new Rect(xboutonlarge, barrestatut + yboutonlarge + hauteur/20 + 2*hauteurbouton + 2*hauteur/20, coef*largeurbouton, hauteurbouton), "retour " + libelleprovenance))
 			{
 				if (provenance == 0)
 				{
-					UnityEngine.Application.LoadLevel(1);
+					Application.LoadLevel(1);
 				}
 				else
 				{
 					// Goes back to scene 2 without changing the saved prefs, so the reader returns
 					// to the section they left.
-					UnityEngine.Application.LoadLevel(2);
+					Application.LoadLevel(2);
 				}
 				clique = 1;
 			}
