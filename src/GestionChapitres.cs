@@ -161,7 +161,7 @@ public class GestionChapitres : MonoBehaviour
 		coef = 1;
 		// coef grows from 0 to 1 over fadin seconds after departdelai. It scales the width of the
 		// two wide buttons, so they appear to grow in.
-		if (!(Time.time < departdelai) && !(Time.time > departdelai + fadin))
+		if (Time.time >= departdelai && Time.time <= departdelai + fadin)
 		{
 			coef = (Time.time - departdelai)/fadin;
 		}
@@ -180,7 +180,7 @@ public class GestionChapitres : MonoBehaviour
 				// chapter 4.
 				while (i <= nbchapitres)
 				{
-					if (!(i > hSliderValuebis) && !(hSliderValuebis >= (i + 1)))
+					if (i <= hSliderValuebis && hSliderValuebis < i + 1)
 					{
 						chapitreactuel = i + 1;
 					}
@@ -232,7 +232,7 @@ public class GestionChapitres : MonoBehaviour
 			{
 				// Compares an int with the float slider maximum. With 5.9, the chapter cannot go
 				// past 6.
-				if (!(chapitreactuel >= nbchapitres))
+				if (chapitreactuel < nbchapitres)
 				{
 					chapitreactuel++;
 				}

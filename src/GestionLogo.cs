@@ -21,7 +21,7 @@ public class GestionLogo : MonoBehaviour
 		GUI.DrawTexture(new Rect(0, 0, largeur, hauteur), fond, ScaleMode.StretchToFill);
 		// Once more than delailogo (6) seconds pass, scene 1 loads; until then the check repeats
 		// every GUI event.
-		if (!(Time.time - tempsdepart <= delailogo))
+		if (Time.time - tempsdepart > delailogo)
 		{
 			Application.LoadLevel(1);
 		}

@@ -88,9 +88,9 @@ public class GestionMenu : MonoBehaviour
 		coef = 1f;
 		// Button width grows from a fraction up to full over fadin seconds; outside that window
 		// coef stays 1.
-		if (!(Time.time < departdelai) && !(Time.time > departdelai + fadin))
+		if (Time.time >= departdelai && Time.time <= departdelai + fadin)
 		{
-			coef = (float) (Time.time - departdelai) / (float) fadin;
+			coef = (Time.time - departdelai) / fadin;
 		}
 		// Credits set clique to 1, so only retour is drawn until it resets both flags.
 		if (credit == 1)
@@ -125,7 +125,7 @@ public class GestionMenu : MonoBehaviour
 		{
 			// Offered only when a saved position exists, past chapter 1 or beyond zero in chapter
 			// 1.
-			if (nochapitre > 1 || nochapitre == 1 && !(tempsprecis <= 0))
+			if (nochapitre > 1 || nochapitre == 1 && tempsprecis > 0)
 			{
 				if (GUI.Button(new Rect(xboutonlarge, barrestatut + intervalle1, coef * largeurbouton, hauteurbouton), "reprendre la lecture"))
 				{
