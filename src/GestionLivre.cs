@@ -385,12 +385,10 @@ public class GestionLivre : MonoBehaviour
 				lesreperes[89]	= 2357.0f;
 
 
-			// The copy below uses a literal 89, so it must stay equal to nbpages and to the number
-			// of texts in this chapter.
+			// nbpages must stay equal to the number of texts in this chapter.
 			nbpages = 89;
-			int i;
-			i = 0;
-			while (i< 89)
+			int i = 0;
+			while (i< nbpages)
 			{
 				lespagestexte[i]= lespagestotal[i];
 				i++;
