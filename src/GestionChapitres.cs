@@ -319,8 +319,4 @@ public class GestionChapitres : MonoBehaviour
 			}
 		}
 	}
-	 
-	
-	
-	public virtual void Main() {}
 }

@@ -14,7 +14,7 @@ public class GestionMenu : MonoBehaviour
 	public int clique;
 	public int credit;
 	public int choisir;
-	public int carre;
+	public int carre = 1;
 	public int autre;
 	public Texture2D boutonplay;
 	public Texture2D imagecredit;
@@ -46,10 +46,6 @@ public class GestionMenu : MonoBehaviour
 	public int fadin;
 	public int fadout;
 	public float coef;
-	public GestionMenu()
-	{
-		carre = 1;
-	}
 	public virtual void Start()
 	{
 		hauteurLimite = 800;
